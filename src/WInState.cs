@@ -37,11 +37,11 @@ public class WInState : MonoBehaviour
 
     public void GoToWinCredits()
     {
-        SceneManager.LoadScene("CreditsLose");
+        SceneManager.LoadScene("CreditsWin");
     }
 
     public void GoToLoseCredits()
     {
-        SceneManager.LoadScene("CreditsWin");
+        SceneManager.LoadScene("CreditsLose");
     }
 }
