@@ -83,7 +83,7 @@ public static class Program
     }
 
     /// <summary>
-    /// The scene's name, its showing objects with their texts, tints and animator states, the
+    /// The scene's name, its showing objects with their texts, tints, textures and animator states, the
     /// player's position and the clock's dial angle.
     /// </summary>
     public static string Screen()
@@ -98,6 +98,7 @@ public static class Program
                 Animator animator = o.GetComponent<Animator>();
                 parts.Add(o.name + (text != null ? "=\"" + text + "\"" : "")
                     + (image != null && image.color.r + image.color.g + image.color.b < 765 ? $"({image.color.r},{image.color.g},{image.color.b})" : "")
+                    + (image?.texture != null ? "<" + image.texture.name + ">" : "")
                     + (animator != null ? "[" + animator.state + (animator.GetBool("walk") ? ", walk" : "") + "]" : ""));
             }
         }
