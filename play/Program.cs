@@ -86,7 +86,7 @@ public static class Program
     /// The scene's name, its showing objects with their texts, tints, textures and animator states, the
     /// player's position and the clock's dial angle.
     /// </summary>
-    public static string Screen()
+    private static string Screen()
     {
         List<string> parts = new List<string>();
         foreach (GameObject o in Engine.Objects)
