@@ -50,7 +50,7 @@ public class PlayerAnimation : MonoBehaviour
     public void GoHome()
     {
         // Saved here so that the next H press can put the player back.
-        ReturnPos = player.transform.position;
+        ReturnPos = player.transform.localPosition;
         player.transform.localPosition = HomePos.transform.localPosition;
         InHouse = true;
         // Shell objects stay hidden while inside and are shown again on the way out.
