@@ -12,7 +12,7 @@ public class Clock : MonoBehaviour
     {
         // The dial turns 1 degree per 2.5 seconds. For example, 900 s gives -360, one full turn.
         gameObject.GetComponent<Transform>().eulerAngles = new Vector3(0, 0, -timePassed / speed);
-        if (-timePassed < -900)
+        if (timePassed > 900)
         {
             Debug.Log(timePassed);
         }
