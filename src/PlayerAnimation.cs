@@ -38,9 +38,9 @@ public class PlayerAnimation : MonoBehaviour
             {
                 player.transform.localPosition = ReturnPos;
                 InHouse = false;
-                foreach (GameObject z in ShellObjects)
+                foreach (GameObject shellObject in ShellObjects)
                 {
-                    z.SetActive(true);
+                    shellObject.SetActive(true);
                 }
                 Anim.Play("Out of Shell");
             }
@@ -54,9 +54,9 @@ public class PlayerAnimation : MonoBehaviour
         player.transform.localPosition = HomePos.transform.localPosition;
         InHouse = true;
         // Shell objects stay hidden while inside and are shown again on the way out.
-        foreach (GameObject z in ShellObjects)
+        foreach (GameObject shellObject in ShellObjects)
         { 
-            z.SetActive(false);
+            shellObject.SetActive(false);
         }
         Anim.Play("idle"); 
     }
